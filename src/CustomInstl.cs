@@ -110,19 +110,19 @@ namespace CustomInstlns
 				string prdName = Context.Parameters[strPRDNAMEPARAM].ToString() ;
 				WshShell wshShell = new WshShellClass();
 				IWshShortcut iwshShortcut;
-				string strAppDataDirPath = Environment.GetFolderPath(Environment.SpecialFolder.Programs) ;
+				string strProgramsDirPath = Environment.GetFolderPath(Environment.SpecialFolder.Programs) ;
 				// The parent of the system folder, e.g. C:\Windows\System32 gives C:\Windows,
 				// where explorer.exe sits.
 				string strWinDir = Directory.GetParent(Environment.GetFolderPath(Environment.SpecialFolder.System)).ToString();
 				// Create the shortcut 
-				iwshShortcut = (IWshShortcut) wshShell.CreateShortcut(strAppDataDirPath + @"\" + prdName +
+				iwshShortcut = (IWshShortcut) wshShell.CreateShortcut(strProgramsDirPath + @"\" + prdName +
                     @"\" + prdName + ".lnk");
                 
 				//Set the target path for the new sortcut
 				iwshShortcut.TargetPath = strWinDir + @"\explorer.exe";
  				// Explorer is given the product's program-menu folder, so the shortcut opens that
  				// folder.
- 				iwshShortcut.Arguments = strAppDataDirPath + @"\" + prdName ; 
+ 				iwshShortcut.Arguments = strProgramsDirPath + @"\" + prdName ; 
 				//Set the working directory
 				iwshShortcut.WorkingDirectory = strWinDir;
 				iwshShortcut.Description = prdName;
@@ -145,12 +145,12 @@ namespace CustomInstlns
 				string prdName = Context.Parameters[strPRDNAMEPARAM].ToString() ;
 				// This path must stay identical to the one built in CreateShortcut, or uninstall
 				// leaves the shortcut behind.
-				string strAppDataDirPath = Environment.GetFolderPath(Environment.SpecialFolder.Programs) +
+				string strShortcutPath = Environment.GetFolderPath(Environment.SpecialFolder.Programs) +
                      @"\" + prdName + @"\" + prdName + ".lnk" ;
 				//If the shortcut does exist, delete it
-                if (File.Exists(strAppDataDirPath))
+                if (File.Exists(strShortcutPath))
                 {
-                    File.Delete(strAppDataDirPath);
+                    File.Delete(strShortcutPath);
                 }
 			}
 			catch(Exception)
